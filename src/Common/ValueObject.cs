@@ -36,8 +36,9 @@ namespace Ixdalin.Map.Domain.Common
 
             var thisValues = GetAtomicValues().GetEnumerator();
             var otherValues = other.GetAtomicValues().GetEnumerator();
+            var thisHasValue = false;
             // Components are compared pairwise and in order, with null matching only null.
-            while (thisValues.MoveNext() && otherValues.MoveNext())
+            while ((thisHasValue = thisValues.MoveNext()) && otherValues.MoveNext())
             {
                 if (thisValues.Current is null ^ otherValues.Current is null)
                 {
@@ -52,7 +53,7 @@ namespace Ixdalin.Map.Domain.Common
 
 
             // Both sequences must end together; a shorter or longer sequence is not equal.
-            return !thisValues.MoveNext() && !otherValues.MoveNext();
+            return !thisHasValue && !otherValues.MoveNext();
         }
 
         public override int GetHashCode()

@@ -1,6 +1,8 @@
 using Ixdalin.Map.Domain.AggregatesModel.SceneAggregate;
 using Ixdalin.Map.Domain.Common;
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Net;
 using Xunit;
 
@@ -58,6 +60,26 @@ namespace Ixdalin.Map.Domain.Tests
             var copy = (Point)point.GetCopy();
             copy.X = 5;
             Assert.Equal(1, point.X);
+        }
+
+        private class Path : ValueObject
+        {
+            public int[] Steps { get; set; }
+
+            protected override IEnumerable<object> GetAtomicValues()
+            {
+                return this.Steps.Cast<object>();
+            }
+        }
+
+        [Fact]
+        public void ValueObjectWithOneMoreValueIsNotEqual()
+        {
+            var longer = new Path { Steps = new[] { 1, 2, 3 } };
+            var shorter = new Path { Steps = new[] { 1, 2 } };
+
+            Assert.False(longer.Equals(shorter));
+            Assert.False(shorter.Equals(longer));
         }
     }
 }

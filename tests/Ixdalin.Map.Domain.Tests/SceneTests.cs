@@ -98,6 +98,7 @@ namespace Ixdalin.Map.Domain.Tests
             Assert.Same(second, Assert.Single(scene.SceneNodes));
 
             var queued = scene.DomainEvents.Count;
+            Assert.Throws<MapDomainException>(() => scene.AddSceneNode("b", "m", "Again", null, null, this.context));
             Assert.Throws<InvalidOperationException>(() => scene.UpdateSceneNode(9, "x", null, null, this.context));
             Assert.Null(scene.RemoveSceneNode(9, this.context));
             Assert.Equal(queued, scene.DomainEvents.Count);

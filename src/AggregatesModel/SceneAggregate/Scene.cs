@@ -86,12 +86,13 @@ namespace Ixdalin.Map.Domain.AggregatesModel.SceneAggregate
 
         /// <summary>
         /// A new node is built from the arguments and checked against the existing nodes before it
-        /// is added. A duplicate throws and queues no event.
+        /// is added. A node with the same ModuleNodeId and ModuleId is a duplicate: it throws and
+        /// queues no event.
         /// </summary>
         public SceneNode AddSceneNode(string moduleNodeId, string moduleId, string name, string description, IDictionary<string, string> properties, IDictionary<string, string> context)
         {
             var sceneNode = new SceneNode { ModuleNodeId = moduleNodeId, ModuleId = moduleId, Name = name, Description = description, Properties = properties };
-            if (this.SceneNodes.Contains(sceneNode))
+            if (this.SceneNodes.Any(x => x.ModuleNodeId == sceneNode.ModuleNodeId && x.ModuleId == sceneNode.ModuleId))
                 throw new MapDomainException($"SceneNode is already a child of this scene");
 
             this.SceneNodes.Add(sceneNode);
